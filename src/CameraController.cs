@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class CameraController : MonoBehaviour {
+	public float startSizeCamera;
+	public float finishSizeCamera;
+	public float timeDuration=1.5f;
+	public float delay=2f;
+
+	// Use this for initialization
+	void Start () {
+				// After delay seconds, eases the main camera's orthographic size from start to
+				// finish over timeDuration seconds.
+				LeanTween.value (gameObject, updateValueExampleCallback, startSizeCamera, finishSizeCamera, timeDuration).setDelay(delay);
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+
+
+	void updateValueExampleCallback(float val) {
+			Camera.main.orthographicSize=val;
+	}
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+using System.Security.Cryptography;
+
+public class PlayerDataController
+{
+	private GameControl gamecontrol;
+
+	public PlayerDataController()
+	{
+
+	}
+}
