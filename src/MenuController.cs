@@ -91,6 +91,12 @@ public class MenuController : MonoBehaviour {
 		}
 
 		referencesDaikonMenu.dfLabelInfoUser.Text = "Level:  "+gameControl.ownerUser.getLevelUnlock().ToString()+"\n"+"Score: "+gameControl.ownerUser.getScore().ToString();
+
+		// The nickname is asked for while none is saved.
+		if(gameControl.ownerUser.getName().Equals(string.Empty)){
+			gePanelIntroduceNickName.SetActive(true);
+			referencesDaikonMenu.dfPanelMain.IsEnabled = false;
+		}
 	}
 	
 

@@ -56,6 +56,7 @@ public class MenuNickNameController : MonoBehaviour, WebServiceInterface {
 		case 5://ADD PLAYER
 			geLoading.SetActive(false);
 			if(HTTP_StatusCode==200){
+				GameControl.getInstance().SaveData();
 				gePanelNickName.SetActive(false);
 				dfPanelMain.IsEnabled = true;
 			}

@@ -170,6 +170,7 @@ public class UIDaikonController : MonoBehaviour {
 			break;
 		case (int)ActionButton.sharingFacebook:
 			referencesDaikonMenu.gePanelFacebook.GetComponent<dfPanel>().IsEnabled = false;
+			alertController.ShowAlertContinueGame("Thanks for sharing!","Click to continue with 3 more lives");
 			break;
 		}
 	}

@@ -5,7 +5,7 @@ using System.Collections;
 /// Moves the level at velocityGame, routes button input and handles lives, respawn immunity and the
 /// pause, lose and win panels.
 /// </summary>
-public class LevelControllerBackup : MonoBehaviour {
+public class LevelController : MonoBehaviour {
 
 	public GUIStyle gUIStyleScore;
 	public GUIStyle gUIStyleScoreTitle;
@@ -42,6 +42,7 @@ public class LevelControllerBackup : MonoBehaviour {
 	
 	public GameObject geDaikongUIRoot;
 	public PaqueteReferencesDaikonMenu referencesDaikonMenu;
+	public UIDaikonController uiDaikonController;
 	
 	
 	// Use this for initialization
@@ -63,7 +64,78 @@ public class LevelControllerBackup : MonoBehaviour {
 		
 		startLifePlayer=true;
 		oldvelocityGame=velocityGame;
+		// The level starts from the owner user's progress and stands until the Start Game button.
+		playerScore=GameControl.getInstance().ownerUser.getScore();
+		playerCoints=GameControl.getInstance().ownerUser.getCoints();
+		playerLife=GameControl.getInstance().ownerUser.getLifes();
+		finish=true;
 		
+	}
+	
+	public void ShootBullet(){
+		if(startLifePlayer && GameControl.getInstance().ownerUser.getWeaponActual()==1){
+			playerControl.weaponController.StartShootBulletBurst();
+		}else{
+			onClick((int)ActionButton.shoot);
+		}
+	}
+	
+	public void FinishShootBullet(){
+		if(startLifePlayer && GameControl.getInstance().ownerUser.getWeaponActual()==1){
+			playerControl.weaponController.StopShootBulletBurst();
+		}
+	}
+	
+	public void PressMoveUp(){
+		onClick((int)ActionButton.moveup);
+	}
+	
+	public void ReleaseMoveUp(){
+		onClickup((int)ActionButton.moveup);
+	}
+	
+	public void PressMoveDown(){
+		onClick((int)ActionButton.movedown);
+	}
+	
+	public void ReleaseMoveDown(){
+		onClickup((int)ActionButton.movedown);
+	}
+	
+	public void Pause(bool pause){
+		Time.timeScale=pause?0:1;
+	}
+	
+	public void RepeatGame(){
+		onClick((int)ActionButton.repeatGame);
+	}
+	
+	public void ExitGame(){
+		onClick((int)ActionButton.exit);
+	}
+	
+	public void RefreshWeapon(int weapon){
+		GameControl.getInstance().ownerUser.setWeaponActual(weapon);
+		if(gPlayerInstantiate!=null){
+			playerControl.weaponController.LoadWeapon();
+		}
+	}
+	
+	public void SelectNextLevel(){
+		if(GameControl.getInstance().ownerUser.getLevelUnlock()>SystemConfig.getInstance().MaxLevels){
+			uiDaikonController.ShowFinishGameEnd();
+		}else{
+			Time.timeScale=1;
+			Application.LoadLevel("SceneLevel"+GameControl.getInstance().ownerUser.getLevelUnlock());
+		}
+	}
+	
+	public void PutMoreLivesFaceBook(){
+		playerLife=3;
+		uiDaikonController.referencesDaikonMenu.gePanelFacebook.GetComponent<dfPanel>().IsVisible=false;
+		uiDaikonController.referencesDaikonMenu.dfPanelGame.IsEnabled=true;
+		Time.timeScale=1;
+		StartCoroutine(WaitInstantiatePlayer(1));
 	}
 	
 	public void onClick(int actionbutton){
@@ -167,9 +239,13 @@ public class LevelControllerBackup : MonoBehaviour {
 	}
 	
 	public void FinishGameLevel(){
-		referencesDaikonMenu.dfPanelGame.IsEnabled=false;
-		referencesDaikonMenu.dfTweenVector2LabelWin.Play();
-		referencesDaikonMenu.dfPanelGameWin.IsVisible=true;
+		OwnerUser ownerUser=GameControl.getInstance().ownerUser;
+		ownerUser.setScore(playerScore);
+		ownerUser.setCoints(playerCoints);
+		ownerUser.setLifes(playerLife);
+		ownerUser.setLevelUnlock(ownerUser.getLevelUnlock()+1);
+		GameControl.getInstance().SaveData();
+		uiDaikonController.ShowFinishGameLevel();
 		Time.timeScale=0;
 	}
 	
@@ -222,10 +298,6 @@ public class LevelControllerBackup : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		if(Input.GetKeyDown(KeyCode.Escape)){
-			Application.LoadLevel ("SceneLevel1");
-		}
-		
 		// A destroyed player counts as one lost life; startLifePlayer makes sure it is counted
 		// only once per death.
 		if(gPlayerInstantiate==null){
@@ -236,9 +308,7 @@ public class LevelControllerBackup : MonoBehaviour {
 				// On the last life the game-over panel is shown and time is frozen; otherwise the
 				// player respawns after one second.
 				if(playerLife<1){
-					referencesDaikonMenu.dfPanelGame.IsEnabled=false;
-					referencesDaikonMenu.dfTweenVector2LabelGameOver.Play();
-					referencesDaikonMenu.dfPanelGameOver.IsVisible=true;
+					uiDaikonController.ShowFinishGameOver();
 					Time.timeScale=0;
 				}else{
 					StartCoroutine(WaitInstantiatePlayer(1));					
@@ -268,9 +338,7 @@ public class LevelControllerBackup : MonoBehaviour {
 	
 	void OnGUI () {
 		
-		referencesDaikonMenu.dfLabelCoints.Text=playerCoints+"x";
-		referencesDaikonMenu.dfLabelScore.Text=playerScore.ToString();		
-		referencesDaikonMenu.dfLabelLife.Text=playerLife+"x";
+		uiDaikonController.ShowUpdateInfoGameLevel(playerCoints,playerScore,playerLife);
 			
 		
 	}
