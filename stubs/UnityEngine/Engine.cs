@@ -176,6 +176,8 @@ namespace UnityEngine
 			foreach (GameObject g in SceneObjects().Where(g => g.transform.parent == null && !g.keepOnLoad)) DestroyNow(g);
 			Application.loadedLevelName = level;
 			scenes[level]();
+			// The new scene starts before any input reaches it.
+			foreach (MonoBehaviour b in Behaviours()) Begin(b);
 		}
 
 		/// <summary>
