@@ -59,6 +59,8 @@ public static class Commands
 		catch (ArgumentException e) { return e.Message; }
 		catch (IndexOutOfRangeException) { return Help; }
 		Engine.Frame();
+		// A new scene runs its first frame before the player sees it.
+		if (Engine.SceneJustLoaded) Engine.Frame();
 		return "";
 	}
 

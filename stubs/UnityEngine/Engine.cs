@@ -28,6 +28,8 @@ namespace UnityEngine
 		/// <summary>What the last OnGUI pass drew.</summary>
 		public static readonly List<string> Drawn = new List<string>();
 		public static bool QuitRequested;
+		/// <summary>True after a frame that ended with a scene load, until the next frame.</summary>
+		public static bool SceneJustLoaded;
 
 		class Routine { public MonoBehaviour owner; public IEnumerator body; public double until; public int frame; }
 
@@ -63,6 +65,7 @@ namespace UnityEngine
 		public static void Frame()
 		{
 			frameCount++;
+			SceneJustLoaded = false;
 			Time.deltaTime = FrameTime * Time.timeScale;
 			now += Time.deltaTime;
 			keysNow = keysNext; keysNext = new HashSet<KeyCode>();
@@ -157,7 +160,7 @@ namespace UnityEngine
 		{
 			obj.destroyed = true;
 			var go = obj as GameObject;
-			if (go != null)
+			if ((object)go != null)
 			{
 				foreach (Transform child in go.transform) DestroyNow(child.gameObject);
 				go.transform.SetParentLocal(null);
@@ -176,8 +179,7 @@ namespace UnityEngine
 			foreach (GameObject g in SceneObjects().Where(g => g.transform.parent == null && !g.keepOnLoad)) DestroyNow(g);
 			Application.loadedLevelName = level;
 			scenes[level]();
-			// The new scene starts before any input reaches it.
-			foreach (MonoBehaviour b in Behaviours()) Begin(b);
+			SceneJustLoaded = true;
 		}
 
 		/// <summary>
