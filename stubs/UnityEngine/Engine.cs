@@ -117,7 +117,10 @@ namespace UnityEngine
 			foreach (Transform child in go.transform) Wake(child.gameObject);
 		}
 
-		/// <summary>Calls a message on a component by reflection, as Unity does; a missing method is no error.</summary>
+		/// <summary>
+		/// Calls a message on a component by reflection, as Unity does: a missing method is no error, and an exception
+		/// the script throws is logged and the frame goes on.
+		/// </summary>
 		internal static void Call(Component c, string name, object arg)
 		{
 			MethodInfo m;
@@ -132,7 +135,7 @@ namespace UnityEngine
 			if (m == null || !(c is MonoBehaviour)) return;
 			object result;
 			try { result = m.Invoke(c, m.GetParameters().Length == 0 ? null : new[] { arg }); }
-			catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
+			catch (TargetInvocationException e) { Log.Add("exception in " + c.GetType().Name + "." + name + ": " + e.InnerException.Message); return; }
 			if (result is IEnumerator) StartCoroutine((MonoBehaviour)c, (IEnumerator)result);
 		}
 
