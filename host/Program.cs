@@ -21,11 +21,7 @@ public static class Commands
 	static GameObject Reachable(string name)
 	{
 		GameObject go = Find(name);
-		for (Transform t = go.transform; t != null; t = t.parent)
-		{
-			dfControl control = t.GetComponent<dfControl>();
-			if (control != null && (!control.IsVisible || !control.IsEnabled)) throw new ArgumentException(name + " is under the hidden or disabled " + t.name);
-		}
+		if (!Shown(go) || Disabled(go)) throw new ArgumentException(name + " is hidden or disabled, or under a hidden or disabled control");
 		return go;
 	}
 

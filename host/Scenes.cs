@@ -192,15 +192,23 @@ public static class Scenes
 		return player;
 	}
 
-	static void IntroScene()
+	/// <summary>The camera that carries a run: its sound, its trigger for the Finish object and the player's spawn point.</summary>
+	static GameObject RunCamera(out Transform spawn)
 	{
 		GameObject camera = MainCamera();
 		camera.AddComponent<AudioSource>();
 		camera.AddComponent<Collider2D>().isTrigger = true;
-		LevelStartController start = camera.AddComponent<LevelStartController>();
+		spawn = Obj("GEInstantiatePlayerPosition", camera).transform;
+		spawn.position = new Vector3(-6, 0, 0);
+		return camera;
+	}
+
+	static void IntroScene()
+	{
+		Transform spawn;
+		LevelStartController start = RunCamera(out spawn).AddComponent<LevelStartController>();
 		start.gPlayer = PlayerPrefab();
-		start.GEInstantiatePlayerPosition = Obj("GEInstantiatePlayerPosition", camera).transform;
-		start.GEInstantiatePlayerPosition.position = new Vector3(-6, 0, 0);
+		start.GEInstantiatePlayerPosition = spawn;
 		Obj("GEEnemiesStart").AddComponent<MoveEnemiesStartController>();
 		Obj("GEBackgroundStart").AddComponent<MoveStartbackground>();
 		Trigger("Finish", null, new Vector3(40, 0, 0), "Finish");
@@ -228,16 +236,14 @@ public static class Scenes
 
 	static void Level()
 	{
-		GameObject camera = MainCamera();
-		camera.AddComponent<AudioSource>();
-		camera.AddComponent<Collider2D>().isTrigger = true;
+		Transform spawn;
+		GameObject camera = RunCamera(out spawn);
 		CameraController zoom = camera.AddComponent<CameraController>();
 		zoom.startSizeCamera = 3;
 		zoom.finishSizeCamera = 5;
 		LevelController level = camera.AddComponent<LevelController>();
 		level.gPlayer = PlayerPrefab();
-		level.GEInstantiatePlayerPosition = Obj("GEInstantiatePlayerPosition", camera).transform;
-		level.GEInstantiatePlayerPosition.position = new Vector3(-6, 0, 0);
+		level.GEInstantiatePlayerPosition = spawn;
 
 		UIDaikonController ui = Obj("UIRoot").AddComponent<UIDaikonController>();
 		level.uiDaikonController = ui;
