@@ -59,6 +59,7 @@ public class LevelController : MonoBehaviour {
 		
 		gPlayerInstantiate=Instantiate(gPlayer,new Vector3(GEInstantiatePlayerPosition.position.x,GEInstantiatePlayerPosition.position.y,0),Quaternion.identity)as GameObject;
 		gPlayerInstantiate.name="GEPlayer";
+		gPlayerInstantiate.transform.parent=this.gameObject.transform;
 		playerControl=gPlayerInstantiate.GetComponent<PlayerControl>();
 		playerControl.geLevelController=this.gameObject;
 		
@@ -67,7 +68,10 @@ public class LevelController : MonoBehaviour {
 		// The level starts from the owner user's progress and stands until the Start Game button.
 		playerScore=GameControl.getInstance().ownerUser.getScore();
 		playerCoints=GameControl.getInstance().ownerUser.getCoints();
-		playerLife=GameControl.getInstance().ownerUser.getLifes();
+		// Lives come only from New Game, Continue or the level before; without them the level keeps its own.
+		if(GameControl.getInstance().ownerUser.getLifes()>0){
+			playerLife=GameControl.getInstance().ownerUser.getLifes();
+		}
 		finish=true;
 		
 	}
@@ -263,6 +267,7 @@ public class LevelController : MonoBehaviour {
 		gPlayerInstantiate.layer=16;
 		StartCoroutine(ImmunePlayer(2));
 		gPlayerInstantiate.name="GEPlayer";		
+		gPlayerInstantiate.transform.parent=this.gameObject.transform;
 		playerControl=gPlayerInstantiate.GetComponent<PlayerControl>();
 		playerControl.geLevelController=this.gameObject;
 		velocityGame=oldvelocityGame;

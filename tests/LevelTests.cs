@@ -16,8 +16,10 @@ public class LevelTests : GameTest
 		Assert.Equal(0f, Find("MainCamera").transform.position.x);
 		Refused("click ButtonShoot");
 		float background = Find("GEBackground").transform.position.x;
+		float behind = Find("MainCamera").transform.position.x - Player.transform.position.x;
 		Do("click ButtonStartGame", "wait 1");
 		Assert.Equal(4.16f, Find("MainCamera").transform.position.x, 3);
+		Assert.Equal(behind, Find("MainCamera").transform.position.x - Player.transform.position.x, 3);
 		Assert.Equal(-3.12f, Find("GEBackground").transform.position.x - background, 3);
 		Do("wait 3");
 		Assert.Equal(5f, Camera.main.orthographicSize);
@@ -124,7 +126,9 @@ public class LevelTests : GameTest
 		Assert.Equal("2x", Text("LabelLife"));
 		Do("wait 1");
 		Assert.Equal(16, Player.layer);
+		float behind = Find("MainCamera").transform.position.x - Player.transform.position.x;
 		Do("contact GEPlayer GEWall", "wait 1.9");
+		Assert.Equal(behind, Find("MainCamera").transform.position.x - Player.transform.position.x, 3);
 		Assert.Equal(16, Player.layer);
 		Do("wait 0.1");
 		Assert.Equal(12, Player.layer);

@@ -195,6 +195,7 @@ public class MenuTests : GameTest
 		Do("contact MainCamera Finish");
 		Assert.Equal("SceneLevel1", Application.loadedLevelName);
 		Assert.Equal(1, User.getLevelUnlock());
+		Assert.Equal("3x", Text("LabelLife"));
 	}
 
 	[Fact]
