@@ -83,13 +83,20 @@ public static class Commands
 			.Select(c => c.name + describe(c) + (Disabled(c.gameObject) ? " (disabled)" : "")));
 	}
 
+	/// <summary>Same-named objects are counted; one alone shows its children, and its position when asked.</summary>
+	static string Objects(System.Collections.Generic.IEnumerable<Transform> objects, bool at)
+	{
+		return string.Join(", ", objects.GroupBy(t => t.name).Select(g => g.Count() > 1 ? g.Key + " x" + g.Count()
+			: g.Key + (at ? " at " + g.First().position : "") + (g.First().childCount > 0 ? " [" + Objects(g.First().Cast<Transform>().Where(c => c.gameObject.activeSelf), false) + "]" : "")));
+	}
+
 	/// <summary>The screen as text; what was logged since the last call is printed once.</summary>
 	public static string Screen()
 	{
 		var s = new StringBuilder();
 		GameObject player = GameObject.Find("GEPlayer"), camera = GameObject.FindWithTag("MainCamera");
 		s.AppendFormat("== {0}, time {1:0.00} s, time scale {2}", Application.loadedLevelName, Time.time, Time.timeScale);
-		if (camera != null) s.AppendFormat(", camera at {0}", camera.transform.position);
+		if (camera != null) s.AppendFormat(", camera at {0} size {1:0.00}", camera.transform.position, camera.GetComponent<Camera>().orthographicSize);
 		if (player != null) s.AppendFormat(", player at {0}", player.transform.position);
 		s.AppendLine();
 		s.AppendLine("panels: " + List<dfPanel>(c => ""));
@@ -97,6 +104,9 @@ public static class Commands
 		s.AppendLine("textboxes: " + List<dfTextbox>(c => " \"" + c.Text + "\""));
 		s.AppendLine("buttons: " + List<dfButton>(c => ""));
 		s.AppendLine("tweens playing: " + string.Join(", ", Object.FindObjectsOfType(typeof(dfTweenPlayableBase)).Cast<dfTweenPlayableBase>().Where(t => t.IsPlaying).Select(t => t.TweenName)));
+		// The scene's objects, the camera's riders among them, each with what hangs under it.
+		s.AppendLine("objects: " + Objects(Object.FindObjectsOfType(typeof(Transform)).Cast<Transform>()
+			.Where(t => t.GetComponent<dfControl>() == null && t.gameObject != camera && (t.parent == null || t.parent.gameObject == camera)), true));
 		s.AppendLine("gui: " + string.Join(" ", Engine.Drawn));
 		s.Append("log: " + string.Join(" | ", Engine.Log));
 		Engine.Log.Clear();

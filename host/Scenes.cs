@@ -162,6 +162,8 @@ public static class Scenes
 	{
 		GameObject weapon = Engine.Prefab(name);
 		Obj("GESCanon", weapon);
+		// Blank art, named as GUIMenuMain labels the weapon, since every mounted weapon is renamed GEWeaponType.
+		Obj("AR " + name.Substring("GEWeapon".Length), weapon);
 		WeaponConfig config = weapon.AddComponent<WeaponConfig>();
 		config.timeWaitToShoot = timeWaitToShoot;
 		config.speedBullet = speedBullet;
@@ -241,6 +243,7 @@ public static class Scenes
 		CameraController zoom = camera.AddComponent<CameraController>();
 		zoom.startSizeCamera = 3;
 		zoom.finishSizeCamera = 5;
+		camera.GetComponent<Camera>().orthographicSize = zoom.startSizeCamera;
 		LevelController level = camera.AddComponent<LevelController>();
 		level.gPlayer = PlayerPrefab();
 		level.GEInstantiatePlayerPosition = spawn;
