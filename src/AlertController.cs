@@ -41,11 +41,12 @@ public class AlertController : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Any click hides the panel. After ShowAlertContinueGame it first asks the main camera's
+	/// Any click hides the panel. After ShowAlertContinueGame the first click asks the main camera's
 	/// LevelController for more lives.
 	/// </summary>
 	public void OnMouseDown() {
 		if(continueGame){
+			continueGame = false;
 			Camera.main.GetComponent<LevelController>().PutMoreLivesFaceBook();
 		}
 		PanelAlert.IsVisible=false;

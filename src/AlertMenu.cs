@@ -32,8 +32,7 @@ public class AlertMenu : MonoBehaviour {
 	
 	
 	/// <summary>
-	/// Window contents; only AlertBlockWindow is passed to GUI.Window below, so this layout is
-	/// never drawn from OnGUI.
+	/// Window contents, drawn by AlertBlockWindow, which OnGUI passes to GUI.Window below.
 	/// </summary>
 	void AlertFunction(int windowID = 1){
 		
@@ -64,6 +63,7 @@ public class AlertMenu : MonoBehaviour {
 	}
 	void AlertBlockWindow(int windowID = 1){
 		
+		AlertFunction(windowID);
 		GUI.DragWindow();
 	}
 	

@@ -38,7 +38,7 @@ public class EnemyController : MonoBehaviour {
 			Destroy(other.gameObject);
 			GameObject geDanger = Instantiate(geDangerEnemy, other.transform.position, Quaternion.identity) as GameObject;
 			Destroy(geDanger, 1f);
-			if(life <= 0){
+			if(life <= 0 && life + other.gameObject.GetComponent<Bullet>().Danger > 0){
 				gMainCamera.GetComponent<LevelController>().playerScore += pointsEnemy;
 				GameObject dEnemy = Instantiate(deathEnemy, gameObject.transform.position, Quaternion.identity) as GameObject;
 				Destroy(dEnemy, 1f);

@@ -32,8 +32,9 @@ public class EnemyControllerType2 : MonoBehaviour {
 			Destroy(geDanger, 1f);
 
 			// Killing this enemy ends the level: points are added first, then FinishGameLevel
-			// runs, then the object is destroyed.
-			if(life <= 0){
+			// runs, then the object is destroyed. Only the hit that takes life to zero counts, as
+			// another hit in the same step still finds the object before it is destroyed.
+			if(life <= 0 && life + other.gameObject.GetComponent<Bullet>().Danger > 0){
 				gMainCamera.GetComponent<LevelController>().playerScore += pointsEnemy;
 				GameObject dEnemy = Instantiate(deathEnemy, gameObject.transform.position, Quaternion.identity) as GameObject;
 				Destroy(dEnemy, 1f);

@@ -47,7 +47,7 @@ public class PlayerControl : MonoBehaviour
 		if (down)
 		{
 			float h = 0.01F;
-			if (h * rigidbody2D.velocity.y < maxSpeed)
+			if (h * rigidbody2D.velocity.y > -maxSpeed)
 				rigidbody2D.AddForce(-Vector2.up * h * moveForce);
 		}
 
@@ -58,7 +58,7 @@ public class PlayerControl : MonoBehaviour
 		if(this.gameObject.layer != 16){
             if (other.name.Equals("bullettype1") || other.name.Equals("GEEnemyType1") || other.tag.Equals("Paredes"))
 			{
-				audio.PlayOneShot (Death,1f);
+				AudioSource.PlayClipAtPoint (Death,this.gameObject.transform.position);
 
 				GameObject deathPlayerTemp = Instantiate(this.deathPlayer,this.gameObject.transform.position,Quaternion.identity) as GameObject;
 				// Lets the LevelController know where the player died.

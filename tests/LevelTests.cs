@@ -242,6 +242,10 @@ public class LevelTests : GameTest
 		Assert.Equal("3x", Text("LabelLife"));
 		Do("wait 1");
 		Assert.NotNull(Player);
+		Do("wait 2", "contact GEPlayer GEWall", "wait 1.1");
+		Find("PanelAlert").GetComponent<AlertController>().OnMouseDown();
+		Do("wait 0.02");
+		Assert.Equal("2x", Text("LabelLife"));
 	}
 
 	[Fact]

@@ -179,6 +179,8 @@ public class MenuTests : GameTest
 		Find("GUIMenu").GetComponent<AlertMenu>().ShowAlert();
 		Engine.Frame();
 		Assert.Contains("window 1 at (0, 0) size 1920x1080", Engine.Drawn);
+		Do("gui Exit Shrink Fade", "wait 0.3");
+		Assert.DoesNotContain(Engine.Drawn, d => d.StartsWith("window"));
 	}
 
 	[Fact]

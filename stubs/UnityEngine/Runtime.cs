@@ -163,6 +163,7 @@ namespace UnityEngine
 		public AudioClip clip;
 		public void Play() { Engine.Log.Add("sound: " + (clip != null ? clip.name : gameObject.name)); }
 		public void PlayOneShot(AudioClip clip, float volumeScale) { Engine.Log.Add("sound: " + (clip != null ? clip.name : gameObject.name)); }
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { Engine.Log.Add("sound: " + clip.name); }
 	}
 
 	[Serializable] public class Material { public Color color = Color.white; }
