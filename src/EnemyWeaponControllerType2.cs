@@ -29,7 +29,7 @@ public class EnemyWeaponControllerType2 : MonoBehaviour
 	IEnumerator WaitDealyShoot(float seconds){
 		yield return new WaitForSeconds(seconds);
 		animatiorGEMouth.SetTrigger("Shoot");
-		GameObject gebulletInstance = Instantiate(geBulletType, transform.position, Quaternion.Euler(new Vector3(0,0,0))) as GameObject;
+		GameObject gebulletInstance = Instantiate(geBulletType, transform.position, Quaternion.identity) as GameObject;
 		gebulletInstance.name = ("bullettype1");
 		// The prefab must carry a Rigidbody2D. A negative x sends the shot leftward.
 		gebulletInstance.GetComponent<Rigidbody2D>().velocity = new Vector2(-speed, 0);

@@ -147,8 +147,7 @@ public class LevelController : MonoBehaviour {
 		switch(actionbutton){
 			
 			
-			//shoot
-		case 1:
+		case (int)ActionButton.shoot:
 			
 			// Shooting is ignored while the player is dead and waiting to respawn.
 			if(startLifePlayer){
@@ -156,16 +155,14 @@ public class LevelController : MonoBehaviour {
 			}
 			break;
 			
-			//up
-		case 2:
+		case (int)ActionButton.moveup:
 			
 			playerControl.setDown(false);
 			playerControl.setUp(true);	
 			
 			break;
 			
-			//down
-		case 3:
+		case (int)ActionButton.movedown:
 			
 			playerControl.setDown(true);
 			playerControl.setUp(false);		
@@ -217,8 +214,7 @@ public class LevelController : MonoBehaviour {
 			
 			
 			
-			//up
-		case 2:
+		case (int)ActionButton.moveup:
 			
 			playerControl.setUp(false);
 			
@@ -228,8 +224,7 @@ public class LevelController : MonoBehaviour {
 			}
 			break;
 			
-			//down
-		case 3:
+		case (int)ActionButton.movedown:
 			
 			playerControl.setDown(false);
 			

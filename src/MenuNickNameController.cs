@@ -53,7 +53,7 @@ public class MenuNickNameController : MonoBehaviour, WebServiceInterface {
 	/// </summary>
 	public void Request(object myobject,int operation,int HTTP_StatusCode){
 		switch(operation){
-		case 5://ADD PLAYER
+		case WebServiceController.OPERATION_ADD_PLAYER:
 			geLoading.SetActive(false);
 			if(HTTP_StatusCode==200){
 				GameControl.getInstance().SaveData();

@@ -97,12 +97,12 @@ public class WeaponController : MonoBehaviour {
 			// Cleared before spawning so further calls are ignored until WaitShoot sets it back
 			// after timeWaitToShoot seconds.
 			shoot=false;
-			GameObject cloneEffect=Instantiate(geEffectShoot,Gecanon.transform.position,Quaternion.Euler(new Vector3(0,0,0)))as GameObject;
+			GameObject cloneEffect=Instantiate(geEffectShoot,Gecanon.transform.position,Quaternion.identity)as GameObject;
 			cloneEffect.transform.parent = Gecanon.transform;
 			cloneEffect.transform.localEulerAngles =new Vector3(0,90,0);
 			Destroy(cloneEffect,0.26f);
 
-			Rigidbody2D ins=Instantiate(BulletType,Gecanon.transform.position,Quaternion.Euler(new Vector3(0,0,0)))as Rigidbody2D;			
+			Rigidbody2D ins=Instantiate(BulletType,Gecanon.transform.position,Quaternion.identity)as Rigidbody2D;			
 			// DestroyBullets matches bullets by this exact name; renaming breaks it.
 			ins.name="bullettype2";
 			// Bullets travel along +x only, e.g. speedBullet 20 moves 20 units per second to the
@@ -137,12 +137,12 @@ public class WeaponController : MonoBehaviour {
 		
 		if(gameControl.ownerUser.getWeaponActual()==1 && shoot){
 			shoot=false;
-			GameObject cloneEffect=Instantiate(geEffectShoot,Gecanon.transform.position,Quaternion.Euler(new Vector3(0,0,0)))as GameObject;
+			GameObject cloneEffect=Instantiate(geEffectShoot,Gecanon.transform.position,Quaternion.identity)as GameObject;
 			cloneEffect.transform.parent = Gecanon.transform;
 			cloneEffect.transform.localEulerAngles =new Vector3(0,90,0);
 			Destroy(cloneEffect,0.26f);
 			
-			Rigidbody2D ins=Instantiate(BulletType,Gecanon.transform.position,Quaternion.Euler(new Vector3(0,0,0)))as Rigidbody2D;			
+			Rigidbody2D ins=Instantiate(BulletType,Gecanon.transform.position,Quaternion.identity)as Rigidbody2D;			
 			ins.name="bullettype2";
 			ins.velocity=new Vector2(speedBullet,0);
 			this.audio.Play();
