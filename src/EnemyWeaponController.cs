@@ -34,7 +34,7 @@ public class EnemyWeaponController : MonoBehaviour
 	IEnumerator WaitDealyShoot(float seconds){
 		yield return new WaitForSeconds(seconds);
 		Rigidbody2D bulletInstance = Instantiate(BulletType1, transform.position, Quaternion.identity) as Rigidbody2D;
-		bulletInstance.name = ("bullettype1");
+		bulletInstance.name = "bullettype1";
 		bulletInstance.velocity = new Vector2(-speed, 0);
 		StartCoroutine(WaitShoot(waitToShoot));
 	}

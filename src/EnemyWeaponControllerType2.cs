@@ -30,7 +30,7 @@ public class EnemyWeaponControllerType2 : MonoBehaviour
 		yield return new WaitForSeconds(seconds);
 		animatiorGEMouth.SetTrigger("Shoot");
 		GameObject gebulletInstance = Instantiate(geBulletType, transform.position, Quaternion.identity) as GameObject;
-		gebulletInstance.name = ("bullettype1");
+		gebulletInstance.name = "bullettype1";
 		// The prefab must carry a Rigidbody2D. A negative x sends the shot leftward.
 		gebulletInstance.GetComponent<Rigidbody2D>().velocity = new Vector2(-speed, 0);
 		StartCoroutine(WaitShoot(timeWaitToShoot));

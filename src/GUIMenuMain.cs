@@ -28,7 +28,7 @@ public class GUIMenuMain : MonoBehaviour {
 		guiRatio = sWidth/1920; 
 		GUIsF = new Vector3(guiRatio, guiRatio, 1);
 		
-		float screenrate = (float)Screen.width/(float)Screen.height;
+		float screenrate = (float)Screen.width/Screen.height;
 		guiStyleButton = guiSkinButton.GetStyle("button");
 		// The font follows the aspect ratio. At size 5 and 16:9 (about 1.78), (int)8.9 gives 8.
 		guiStyleButton.fontSize = (int)(fontSizeButton*screenrate);

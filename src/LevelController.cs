@@ -324,7 +324,7 @@ public class LevelController : MonoBehaviour {
 		if(!finish){
 			// Time.deltaTime inside FixedUpdate gives the fixed step, so the speed is velocityGame
 			// units per second.
-			transform.Translate((velocityGame)*Time.deltaTime, 0, 0, Space.World); 
+			transform.Translate(velocityGame*Time.deltaTime, 0, 0, Space.World); 
 		}
 	}
 	

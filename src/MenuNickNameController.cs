@@ -30,8 +30,8 @@ public class MenuNickNameController : MonoBehaviour, WebServiceInterface {
 				geLoading.SetActive(true);
 				// Both buttons hide so nothing more can be posted while waiting. Request shows
 				// them again on failure.
-				dfButtonOk.GetComponent<dfButton>().IsVisible = false;
-				dfButtonLater.GetComponent<dfButton>().IsVisible = false;
+				dfButtonOk.IsVisible = false;
+				dfButtonLater.IsVisible = false;
 				GameControl.getInstance().ownerUser.setName(textbox.Text);
 				WebServiceController.getInstance().sendPostRanking(this);
 			}
@@ -62,8 +62,8 @@ public class MenuNickNameController : MonoBehaviour, WebServiceInterface {
 			}
 			else{
 				xPanelCreditsButtonClose.GetComponent<AlertController>().ShowAlert("Alert","Please, Check the internet connection, and Try again!");
-				dfButtonOk.GetComponent<dfButton>().IsVisible = true;
-				dfButtonLater.GetComponent<dfButton>().IsVisible = true;
+				dfButtonOk.IsVisible = true;
+				dfButtonLater.IsVisible = true;
 			}
 			break;
 		}

@@ -19,7 +19,7 @@ public class Movebackground : MonoBehaviour {
 		velocityGame=levelController.velocityGame-1;	
 		
 		if(velocityGame>0 && !levelController.finish){
-			transform.Translate(-(velocityGame)*Time.deltaTime, 0, 0, Space.World); 
+			transform.Translate(-velocityGame*Time.deltaTime, 0, 0, Space.World); 
 		}
 	}
 }
