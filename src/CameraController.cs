@@ -10,7 +10,7 @@ public class CameraController : MonoBehaviour {
 	void Start () {
 				// After delay seconds, eases the main camera's orthographic size from start to
 				// finish over timeDuration seconds.
-				LeanTween.value (gameObject, updateValueExampleCallback, startSizeCamera, finishSizeCamera, timeDuration).setDelay(delay);
+				LeanTween.value (gameObject, updateSizeCamera, startSizeCamera, finishSizeCamera, timeDuration).setDelay(delay);
 
 	}
 	
@@ -20,7 +20,7 @@ public class CameraController : MonoBehaviour {
 	}
 
 
-	void updateValueExampleCallback(float val) {
+	void updateSizeCamera(float val) {
 			Camera.main.orthographicSize=val;
 	}
 }

@@ -23,7 +23,7 @@ public class EnemyWeaponController : MonoBehaviour
 	public void ShootBullet(){
 		if(shoot){
 			shoot = false;
-			StartCoroutine(WaitDealyShoot(dalyShoot));
+			StartCoroutine(WaitDelayShoot(dalyShoot));
 		}
 	}
 
@@ -31,7 +31,7 @@ public class EnemyWeaponController : MonoBehaviour
 	/// One cycle waits dalyShoot, fires left at speed, then waits waitToShoot before re-arming. The
 	/// defaults give one shot per 1.5 s.
 	/// </summary>
-	IEnumerator WaitDealyShoot(float seconds){
+	IEnumerator WaitDelayShoot(float seconds){
 		yield return new WaitForSeconds(seconds);
 		Rigidbody2D bulletInstance = Instantiate(BulletType1, transform.position, Quaternion.identity) as Rigidbody2D;
 		bulletInstance.name = "bullettype1";

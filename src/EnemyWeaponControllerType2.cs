@@ -19,14 +19,14 @@ public class EnemyWeaponControllerType2 : MonoBehaviour
 	public void ShootBullet(){
 		if(shoot){
 			shoot = false;
-			StartCoroutine(WaitDealyShoot(dalyShoot));
+			StartCoroutine(WaitDelayShoot(dalyShoot));
 		}
 	}
 	/// <summary>
 	/// One cycle waits dalyShoot, plays the mouth animation and fires, then re-arms after
 	/// timeWaitToShoot. The defaults give at most one shot per 2.3 s.
 	/// </summary>
-	IEnumerator WaitDealyShoot(float seconds){
+	IEnumerator WaitDelayShoot(float seconds){
 		yield return new WaitForSeconds(seconds);
 		animatiorGEMouth.SetTrigger("Shoot");
 		GameObject gebulletInstance = Instantiate(geBulletType, transform.position, Quaternion.identity) as GameObject;

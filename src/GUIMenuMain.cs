@@ -13,7 +13,7 @@ public class GUIMenuMain : MonoBehaviour {
 	
 	private float guiRatio;
 	private float sWidth;
-	private Vector3 GUIsF;
+	private Vector3 guiScale;
 	
 	public GameObject GEPlayerMenu;
 	
@@ -26,7 +26,7 @@ public class GUIMenuMain : MonoBehaviour {
 		// A 960px-wide screen gives 0.5, so a 300-wide button draws at 150px. Heights scale by
 		// width too.
 		guiRatio = sWidth/1920; 
-		GUIsF = new Vector3(guiRatio, guiRatio, 1);
+		guiScale = new Vector3(guiRatio, guiRatio, 1);
 		
 		float screenrate = (float)Screen.width/Screen.height;
 		guiStyleButton = guiSkinButton.GetStyle("button");
@@ -58,9 +58,9 @@ public class GUIMenuMain : MonoBehaviour {
 		// Recomputed on every OnGUI call so a size change is picked up.
 		sWidth = Screen.width;
 		guiRatio = sWidth/1920; 
-		GUIsF = new Vector3(guiRatio, guiRatio, 1);
+		guiScale = new Vector3(guiRatio, guiRatio, 1);
 		
-		GUI.matrix = Matrix4x4.TRS(new Vector3(GUIsF.x,GUIsF.y,0), Quaternion.identity, GUIsF);
+		GUI.matrix = Matrix4x4.TRS(new Vector3(guiScale.x,guiScale.y,0), Quaternion.identity, guiScale);
 		
 		GUI.BeginGroup(new Rect(0, 0, 1500, 500));
 		

@@ -279,16 +279,16 @@ public class LevelController : MonoBehaviour {
 	
 	void setColorPlayer(Color color){
 		
-		Renderer[] rControl=gPlayerInstantiate.GetComponentsInChildren<Renderer>();
+		Renderer[] renderers=gPlayerInstantiate.GetComponentsInChildren<Renderer>();
 		
-		if(rControl.Length>0){
+		if(renderers.Length>0){
 			
 			// Remembers the first renderer's current colour so ImmunePlayer can restore it
 			// afterwards.
-			colorPlayer=rControl[0].material.color;
-			for(int i=0;i<rControl.Length;i++){
+			colorPlayer=renderers[0].material.color;
+			for(int i=0;i<renderers.Length;i++){
 				
-				rControl[i].material.color=color;
+				renderers[i].material.color=color;
 				
 			}
 		}

@@ -72,10 +72,10 @@ public class WeaponController : MonoBehaviour {
 		// Gecanon keeps its previous or inspector value unless a child named exactly "GESCanon"
 		// exists.
 		if(GEWeaponTypeInstantiate.transform.childCount>0){
-			foreach(Transform T in GEWeaponTypeInstantiate.transform){
-					if(T.gameObject.name.Equals("GESCanon"))
+			foreach(Transform child in GEWeaponTypeInstantiate.transform){
+					if(child.gameObject.name.Equals("GESCanon"))
 					{
-						Gecanon=T.gameObject;
+						Gecanon=child.gameObject;
 					}
 			}
 		}
@@ -102,12 +102,12 @@ public class WeaponController : MonoBehaviour {
 			cloneEffect.transform.localEulerAngles =new Vector3(0,90,0);
 			Destroy(cloneEffect,0.26f);
 
-			Rigidbody2D ins=Instantiate(BulletType,Gecanon.transform.position,Quaternion.identity)as Rigidbody2D;			
+			Rigidbody2D bulletInstance=Instantiate(BulletType,Gecanon.transform.position,Quaternion.identity)as Rigidbody2D;			
 			// DestroyBullets matches bullets by this exact name; renaming breaks it.
-			ins.name="bullettype2";
+			bulletInstance.name="bullettype2";
 			// Bullets travel along +x only, e.g. speedBullet 20 moves 20 units per second to the
 			// right.
-			ins.velocity=new Vector2(speedBullet,0);
+			bulletInstance.velocity=new Vector2(speedBullet,0);
 			this.audio.Play();
 			StartCoroutine(WaitShoot(timeWaitToShoot));
 			
@@ -142,9 +142,9 @@ public class WeaponController : MonoBehaviour {
 			cloneEffect.transform.localEulerAngles =new Vector3(0,90,0);
 			Destroy(cloneEffect,0.26f);
 			
-			Rigidbody2D ins=Instantiate(BulletType,Gecanon.transform.position,Quaternion.identity)as Rigidbody2D;			
-			ins.name="bullettype2";
-			ins.velocity=new Vector2(speedBullet,0);
+			Rigidbody2D bulletInstance=Instantiate(BulletType,Gecanon.transform.position,Quaternion.identity)as Rigidbody2D;			
+			bulletInstance.name="bullettype2";
+			bulletInstance.velocity=new Vector2(speedBullet,0);
 			this.audio.Play();
 			StartCoroutine(WaitShoot(timeWaitToShoot));
 			
